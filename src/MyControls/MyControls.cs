@@ -1,0 +1,50 @@
+using System.Windows.Forms;
+
+namespace MyControls
+{
+	public class MyDataGridView : DataGridView
+	{
+		/// <summary>是否在行标题中显示行号（行号由窗体的 RowPostPaint 绘制）</summary>
+		public bool Roworder { get; set; }
+		public string SelectColName { get; set; }
+		public bool PaintEnhancedSelection { get; set; }
+		public bool HighlightSelectedColumnHeaders { get; set; }
+
+		/// <summary>
+		/// 绑定数据前设置列：显示行号时显示行标题列，否则隐藏。
+		/// </summary>
+		public void SetCol()
+		{
+			this.RowHeadersVisible = this.Roworder;
+		}
+	}
+
+	public class MyToolStripButton : ToolStripButton
+	{
+	}
+
+	public class MyButton : Button
+	{
+	}
+
+	public class MyLabel : Label
+	{
+		public bool ShowBordColor { get; set; }
+	}
+
+	public class MyTextBox : TextBox
+	{
+		public bool Number { get; set; }
+		private readonly TextBoxBorder border = new TextBoxBorder();
+		public TextBoxBorder Border
+		{
+			get { return border; }
+		}
+	}
+
+	/// <summary>MyTextBox 的边框样式</summary>
+	public class TextBoxBorder
+	{
+		public string Class { get; set; }
+	}
+}
