@@ -17,6 +17,30 @@ namespace MyControls
 		{
 			this.RowHeadersVisible = this.Roworder;
 		}
+
+		protected override DataGridViewRowCollection CreateRowsInstance()
+		{
+			return new BoundRowCollection(this);
+		}
+
+		/// <summary>
+		/// Mono's grid removes a bound row only from the grid, not from its data source; as on
+		/// .NET, the row is removed through the data source.
+		/// </summary>
+		private class BoundRowCollection : DataGridViewRowCollection
+		{
+			public BoundRowCollection(DataGridView grid) : base(grid)
+			{
+			}
+
+			public override void RemoveAt(int index)
+			{
+				if (DataGridView.DataSource == null)
+					base.RemoveAt(index);
+				else
+					((CurrencyManager)DataGridView.BindingContext[DataGridView.DataSource, DataGridView.DataMember]).RemoveAt(index);
+			}
+		}
 	}
 
 	public class MyToolStripButton : ToolStripButton

@@ -1,0 +1,64 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FileManage;
+using MyControls;
+using Xunit;
+
+public class FrmUploadFileTests : Ui
+{
+	private readonly FrmUploadFile upload = new FrmUploadFile();
+	private readonly string sent = Path.Combine(Server, "20140327", "ut_up.txt");
+
+	public FrmUploadFileTests()
+	{
+		upload.Show();
+	}
+
+	/// <summary>Picks the file with the "..." button's file dialog</summary>
+	private void Choose(string file)
+	{
+		Answer(Pick(file, "Open"));
+		Click(upload, "...");
+		Answered();
+	}
+
+	/// <summary>Presses 上传 and answers the boxes that follow</summary>
+	private void Send(params System.Action<Form>[] answers)
+	{
+		Answer(answers);
+		Click(upload, "上 传");
+		Answered();
+		WaitFor(() => Find<MyButton>(upload, "btn_send").Enabled);
+	}
+
+	[Fact]
+	public void Sends_the_chosen_file_into_the_service_folder()
+	{
+		string file = Path.Combine(Temp, "ut_up.txt");
+		File.WriteAllText(file, new string('x', 2100));
+		Choose(file);
+		Assert.Equal(file, Find<MyTextBox>(upload, "txt_path").Text);
+		Assert.Equal("文件大小：2KB", Find<Label>(upload, "Lbl_fielsize").Text);
+
+		Answer(box => Click(box, "OK"));
+		Click(upload, "上 传");
+		Assert.True(Find<MyLoading>(upload, "myloading").Active);
+		Assert.True(Find<MyLabel>(upload, "lbl_show").Visible);
+		Answered();
+		Assert.Equal("资料发送成功！", Seen.Last());
+		Assert.Equal(File.ReadAllText(file), File.ReadAllText(sent));
+		Assert.False(Find<MyLoading>(upload, "myloading").Visible);
+		Assert.Equal("", Find<MyTextBox>(upload, "txt_path").Text);
+	}
+
+	[Fact]
+	public void An_empty_path_is_refused_and_close_closes()
+	{
+		Send(box => Click(box, "OK"));
+		Assert.Equal("请选择需要上传的资料", Seen.Last());
+		Assert.False(File.Exists(sent));
+		Click(upload, "关 闭");
+		Assert.True(upload.IsDisposed);
+	}
+}
