@@ -18,6 +18,21 @@ namespace MyControls
 			this.RowHeadersVisible = this.Roworder;
 		}
 
+		/// <summary>
+		/// Mono hands RowPostPaint a row style without the font that the row inherits from the
+		/// grid; as on .NET, the style carries it.
+		/// </summary>
+		protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
+		{
+			if (e.InheritedRowStyle.Font == null)
+			{
+				DataGridViewCellStyle style = new DataGridViewCellStyle(e.InheritedRowStyle);
+				style.Font = this.DefaultCellStyle.Font ?? this.Font;
+				e = new DataGridViewRowPostPaintEventArgs(this, e.Graphics, e.ClipBounds, e.RowBounds, e.RowIndex, e.State, e.ErrorText, style, e.IsFirstDisplayedRow, e.IsLastVisibleRow);
+			}
+			base.OnRowPostPaint(e);
+		}
+
 		protected override DataGridViewRowCollection CreateRowsInstance()
 		{
 			return new BoundRowCollection(this);
