@@ -172,7 +172,7 @@ namespace FileManage
 			{
 				if (frmqry.ShowDialog() == DialogResult.OK)
 				{
-					Mytable.DefaultView.RowFilter = "FileName like '%" + frmqry.ls_where;
+					Mytable.DefaultView.RowFilter = "FileName like '%" + frmqry.ls_where.Replace("'", "''") + "%'";
 					Mytable.DefaultView.Sort = "FileName";
 					SetIco();
 				}
@@ -256,7 +256,7 @@ namespace FileManage
 			if (MainList.Rows.Count > 0)
 			{
 				strFilename = MainList["FileName", MainList.CurrentRow.Index].Value.ToString();
-				if (BaseOp.Msg("确定要删除【" + strFilename, 2) == DialogResult.Yes)
+				if (BaseOp.Msg("确定要删除【" + strFilename + "】吗？", 2) == DialogResult.Yes)
 				{
 					Bussiness.DelFile("FileManage", strFilename);
 					// The grid row is removed only after the server call has returned.
@@ -274,10 +274,9 @@ namespace FileManage
 				{
 					if (frmrename.ShowDialog() == DialogResult.OK)
 					{
-						// The cell is updated before the server rename is requested, so the grid
-						// shows the new name even while that call is still running.
-						MainList["FileName", MainList.CurrentRow.Index].Value = frmrename.NewFileName;
 						Bussiness.RenameFile("FileManage", strFilename, frmrename.NewFileName);
+						// The cell takes the new name only after the server call has returned.
+						MainList["FileName", MainList.CurrentRow.Index].Value = frmrename.NewFileName;
 					}
 				}
 			}
@@ -504,6 +503,7 @@ namespace FileManage
 			this.MainList.TabIndex = 12;
 			this.MainList.Sorted += new System.EventHandler(this.MainList_Sorted);
 			this.MainList.DoubleClick += new System.EventHandler(this.MainList_DoubleClick);
+			this.MainList.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.MainList_RowPostPaint);
 			// 
 			// pic
 			// 

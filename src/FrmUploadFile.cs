@@ -47,9 +47,8 @@ namespace FileManage
                 BaseClient.BaseOp.Msg("请选择需要上传的资料"); 
                 return;
             }
-            // Integer division truncates, so only a result of 21 or more is refused: 21,504,000
-            // bytes gives 21 and is refused, while 21,503,999 gives 20 and passes.
-            if ((filesize / 1024 / 1000) > 20)
+            // 20MB is 20 × 1024 × 1024 bytes.
+            if (filesize > 20 * 1024 * 1024)
             {
                 BaseClient.BaseOp.Msg("上传资料文件不能大于20MB");
                 return;
@@ -130,6 +129,7 @@ namespace FileManage
                 { 
                     return;
                 }
+                intResult = Op.Decompress(Op.Compress(ZipFile), "\\20140327\\", strFilename);
             }
             if (intResult > 0)
             {

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -96,7 +97,7 @@ public class FrmFileListTests : Ui
 		Assert.True(File.Exists(file));
 		Answer(box => Click(box, "Yes"));
 		Tool("Btn_Del").PerformClick();
-		Assert.StartsWith("确定要删除【ut_del.txt", Seen[1]);
+		Assert.Equal("确定要删除【ut_del.txt】吗？", Seen[1]);
 		Assert.False(File.Exists(file));
 		Assert.Equal(new[] { "ut_keep.txt" }, Names());
 	}
@@ -129,6 +130,41 @@ public class FrmFileListTests : Ui
 		Assert.Equal(new[] { "ut_new.txt" }, Names());
 		Assert.Equal("text", File.ReadAllText(Path.Combine(Server, "FileManage", "ut_new.txt")));
 		Assert.False(File.Exists(Path.Combine(Server, "FileManage", "ut_old.txt")));
+
+		// The server refuses a name that is taken: the grid keeps the name the server has.
+		Put("FileManage", "ut_taken.txt", "");
+		Select("ut_new.txt");
+		Answer(dialog => { Ui.All(dialog).OfType<TextBox>().First().Text = "ut_taken.txt"; Click(dialog, "确 定"); });
+		Assert.Throws<IOException>(() => Tool("Btn_Rename").PerformClick());
+		Assert.Equal(new[] { "ut_new.txt" }, Names());
+	}
+
+	[Fact]
+	public void Query_filters_by_the_name_given()
+	{
+		Put("FileManage", "ut_o'neil.txt", "");
+		Put("FileManage", "ut_other.txt", "");
+		Open();
+		Answer(dialog => { Ui.All(dialog).OfType<TextBox>().First().Text = "O'NEIL"; Click(dialog, "确 定"); });
+		Tool("btn_qry").PerformClick();
+		Assert.Equal(new[] { "ut_o'neil.txt" }, Names());
+	}
+
+	[Fact]
+	public void Row_headers_show_the_row_numbers()
+	{
+		Put("FileManage", "ut_row.txt", "");
+		Open();
+		Rectangle row = list.MainList.GetRowDisplayRectangle(0, false);
+		using (Bitmap picture = new Bitmap(list.MainList.Width, list.MainList.Height))
+		{
+			list.MainList.DrawToBitmap(picture, new Rectangle(Point.Empty, picture.Size));
+			bool black = false;
+			for (int x = row.X + 10; x < row.X + list.MainList.RowHeadersWidth; x++)
+				for (int y = row.Y + 6; y < row.Bottom; y++)
+					black |= picture.GetPixel(x, y).ToArgb() == Color.Black.ToArgb();
+			Assert.True(black);
+		}
 	}
 
 	[Fact]

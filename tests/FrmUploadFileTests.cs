@@ -53,6 +53,34 @@ public class FrmUploadFileTests : Ui
 	}
 
 	[Fact]
+	public void A_file_larger_than_20MB_is_refused()
+	{
+		string file = Path.Combine(Temp, "ut_up.txt");
+		using (FileStream stream = File.Create(file))
+			stream.SetLength(20 * 1024 * 1024 + 1);
+		Choose(file);
+		Send(box => Click(box, "OK"));
+		Assert.Equal("上传资料文件不能大于20MB", Seen.Last());
+		Assert.False(File.Exists(sent));
+	}
+
+	[Fact]
+	public void A_file_already_there_is_overwritten_only_after_yes()
+	{
+		Put("20140327", "ut_up.txt", "old");
+		string file = Path.Combine(Temp, "ut_up.txt");
+		File.WriteAllText(file, "new");
+		Choose(file);
+		Send(box => Click(box, "No"));
+		Assert.Equal("此资料文件已经存在，如继续保存将覆盖此文件，是否确定保存", Seen.Last());
+		Assert.Equal("old", File.ReadAllText(sent));
+
+		Send(box => Click(box, "Yes"), box => Click(box, "OK"));
+		Assert.Equal("资料发送成功！", Seen.Last());
+		Assert.Equal("new", File.ReadAllText(sent));
+	}
+
+	[Fact]
 	public void An_empty_path_is_refused_and_close_closes()
 	{
 		Send(box => Click(box, "OK"));
