@@ -6,7 +6,6 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.IO;
-using System.Linq;
 
 namespace BaseClient
 {
@@ -31,8 +30,7 @@ namespace BaseClient
 			table.Columns.Add("FileSize", typeof(long));
 			table.Columns.Add("Filetype", typeof(string));
 			table.Columns.Add("Filemodifytime", typeof(DateTime));
-			// In name order, as a Windows server lists a folder.
-			foreach (FileInfo file in new DirectoryInfo(FolderPath(folder)).GetFiles().OrderBy(f => f.Name, StringComparer.CurrentCultureIgnoreCase))
+			foreach (FileInfo file in new DirectoryInfo(FolderPath(folder)).GetFiles())
 				table.Rows.Add(file.Name, file.Length, file.Extension, file.LastWriteTime);
 			return table;
 		}
