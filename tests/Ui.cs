@@ -24,6 +24,7 @@ public class Ui : IDisposable
 		// As under Application.Run: the workers report back on this thread.
 		System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 		Directory.CreateDirectory(Temp);
+		Directory.CreateDirectory(Server);
 	}
 
 	public void Dispose()
