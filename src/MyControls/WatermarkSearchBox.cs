@@ -25,7 +25,7 @@ namespace MyControls
 			tip.TextAlign = ContentAlignment.MiddleLeft;
 			tip.Click += delegate { box.Focus(); };
 			box.KeyDown += delegate(object sender, KeyEventArgs e) { OnKeyDown(e); };
-			box.TextChanged += delegate { ShowTip(); OnTextChanged(EventArgs.Empty); };
+			box.TextChanged += delegate { ShowTip(); };
 			box.GotFocus += delegate { ShowTip(); };
 			box.LostFocus += delegate { ShowTip(); };
 			this.Controls.Add(tip);
