@@ -34,6 +34,12 @@ public class FrmFileListTests : Ui
 		return list.Controls.OfType<ToolStrip>().First().Items[name];
 	}
 
+	/// <summary>A double-click on the grid (it has no public way to raise one)</summary>
+	private void DoubleClick()
+	{
+		typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list.MainList, new object[] { System.EventArgs.Empty });
+	}
+
 	private void Select(string name)
 	{
 		list.MainList.CurrentCell = list.MainList.Rows.Cast<DataGridViewRow>().First(r => r.Cells["FileName"].Value.ToString() == name).Cells["FileName"];
@@ -191,7 +197,7 @@ public class FrmFileListTests : Ui
 			Assert.Equal(script + "edited\n", File.ReadAllText(server));
 
 			Answer(box => Click(box, "No"));
-			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list.MainList, new object[] { System.EventArgs.Empty });
+			DoubleClick();
 			Assert.Equal(2, Seen.Count);
 			Assert.Equal(script + "edited\n", File.ReadAllText(server));
 		}
@@ -237,7 +243,7 @@ public class FrmFileListTests : Ui
 		Assert.False(Tool("Btn_Open").Enabled);
 		Assert.False(Tool("Btn_Del").Enabled);
 		Select("ut_no.sh");
-		typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list.MainList, new object[] { System.EventArgs.Empty });
+		DoubleClick();
 		Assert.False(File.Exists(Path.Combine(@"C:\QUATAVIA", "ut_no.sh")));
 
 		Tool("btn_close").PerformClick();
