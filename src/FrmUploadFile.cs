@@ -32,7 +32,6 @@ namespace FileManage
                 txt_path.Text = openfiledialog.FileName;
                 strFilename = Path.GetFileName(txt_path.Text);
                 FileInfo fileinfo = new System.IO.FileInfo(txt_path.Text);
-                // filesize is set only here, when a file is picked through the dialog.
                 filesize = fileinfo.Length;
 
                 // The size is shown in whole KB, truncated; 1,500 bytes shows as 1KB.
@@ -47,6 +46,10 @@ namespace FileManage
                 BaseClient.BaseOp.Msg("请选择需要上传的资料"); 
                 return;
             }
+            // The name and size are taken from the box, which the user may also type into.
+            strFilename = Path.GetFileName(txt_path.Text);
+            FileInfo fileinfo = new FileInfo(txt_path.Text);
+            filesize = fileinfo.Exists ? fileinfo.Length : 0;
             // 20MB is 20 × 1024 × 1024 bytes.
             if (filesize > 20 * 1024 * 1024)
             {
@@ -80,6 +83,9 @@ namespace FileManage
 
         void backwork_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
+            // Cleared so that a run that throws reports failure, not an earlier run's result.
+            intResult = 0;
+            Exist = false;
             strUserState = "正在检查是否已经存在该资料文件...";
             // The percentage is not shown; ProgressChanged displays only strUserState, so it must
             // be set before each report.
@@ -129,7 +135,14 @@ namespace FileManage
                 { 
                     return;
                 }
-                intResult = Op.Decompress(Op.Compress(ZipFile), "\\20140327\\", strFilename);
+                try
+                {
+                    intResult = Op.Decompress(Op.Compress(ZipFile), "\\20140327\\", strFilename);
+                }
+                catch (IOException)
+                {
+                    // The local file is gone or locked: intResult stays 0 and the failure is shown.
+                }
             }
             if (intResult > 0)
             {

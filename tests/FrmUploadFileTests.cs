@@ -50,6 +50,22 @@ public class FrmUploadFileTests : Ui
 		Assert.Equal(File.ReadAllText(file), File.ReadAllText(sent));
 		Assert.False(Find<MyLoading>(upload, "myloading").Visible);
 		Assert.Equal("", Find<MyTextBox>(upload, "txt_path").Text);
+
+		// A path typed into the box is sent under its own name
+		File.Delete(sent);
+		File.WriteAllText(file, "typed");
+		Find<MyTextBox>(upload, "txt_path").Text = file;
+		Send(box => Click(box, "OK"));
+		Assert.Equal("资料发送成功！", Seen.Last());
+		Assert.Equal("typed", File.ReadAllText(sent));
+
+		// A file gone by the time it is sent fails, whatever the run before gave
+		File.Delete(sent);
+		Choose(file);
+		File.Delete(file);
+		Send(box => Click(box, "OK"));
+		Assert.Equal("资料发送失败！可以能网络原因未传送成功", Seen.Last());
+		Assert.False(File.Exists(sent));
 	}
 
 	[Fact]
@@ -58,7 +74,7 @@ public class FrmUploadFileTests : Ui
 		string file = Path.Combine(Temp, "ut_up.txt");
 		using (FileStream stream = File.Create(file))
 			stream.SetLength(20 * 1024 * 1024 + 1);
-		Choose(file);
+		Find<MyTextBox>(upload, "txt_path").Text = file;
 		Send(box => Click(box, "OK"));
 		Assert.Equal("上传资料文件不能大于20MB", Seen.Last());
 		Assert.False(File.Exists(sent));
@@ -77,6 +93,12 @@ public class FrmUploadFileTests : Ui
 
 		Send(box => Click(box, "Yes"), box => Click(box, "OK"));
 		Assert.Equal("资料发送成功！", Seen.Last());
+		Assert.Equal("new", File.ReadAllText(sent));
+
+		// A typed path to a file that is not there fails after yes, and the server's file stays
+		Find<MyTextBox>(upload, "txt_path").Text = Path.Combine(Temp, "gone", "ut_up.txt");
+		Send(box => Click(box, "Yes"), box => Click(box, "OK"));
+		Assert.Equal("资料发送失败！可以能网络原因未传送成功", Seen.Last());
 		Assert.Equal("new", File.ReadAllText(sent));
 	}
 
