@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using BaseClient;
 using MyControls;
 using System.Security.Cryptography;
+using System.Text.RegularExpressions;
 
 namespace FileManage
 {
@@ -29,6 +30,9 @@ namespace FileManage
 
 		[DllImport("Shell32.dll")]
 		private static extern int SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbFileInfo, uint uFlags);
+
+		[DllImport("User32.dll")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
 
 		public static Icon GetFileIcon(string fileName, bool smallIcon)
 		{
@@ -55,8 +59,9 @@ namespace FileManage
 
 			if (retval > 0)
 			{
-				//Syetm.Drawing.Icon.FromHandle创建来自Windows句柄（hIcon）请注意，它并不真正制作数据副本，它包装底层的Windows HICON-HICON,在它完成的时候不没有调用DestroyIcon（对于正常的相交或者电话的情况下 dispose）你将泄漏一个不是GC收集的Windows HICON对象
-				icon = Icon.FromHandle(shinfo.hIcon);
+				//Icon.FromHandle 只包装 HICON，不会释放它：先复制一份自己持有的图标，再 DestroyIcon 释放外壳给的句柄
+				icon = (Icon)Icon.FromHandle(shinfo.hIcon).Clone();
+				DestroyIcon(shinfo.hIcon);
 			}
 
 			// Return the icon as an Icon object.
@@ -90,11 +95,11 @@ namespace FileManage
 
 		private void BeginWork(string Arg_where)
 		{
-			frmmessage = new BaseClient.FrmMessage();
-			frmmessage.Owner = this;
-			frmmessage.Show();
 			if (!mywork.IsBusy)
 			{
+				frmmessage = new BaseClient.FrmMessage();
+				frmmessage.Owner = this;
+				frmmessage.Show();
 				mywork.RunWorkerAsync(Arg_where);
 				mywork.WorkerReportsProgress = true;
 			}
@@ -109,10 +114,15 @@ namespace FileManage
 
 		private void mywork_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
 		{
-			this.MainList.DataSource = Mytable;
-			// Each reload is sorted by FileName by default.
-			Mytable.DefaultView.Sort = "FileName";
-			SetIco();
+			if (e.Error != null)
+				BaseOp.Msg("资料列表读取失败！" + e.Error.Message);
+			else
+			{
+				this.MainList.DataSource = Mytable;
+				// Each reload is sorted by FileName by default.
+				Mytable.DefaultView.Sort = "FileName";
+				SetIco();
+			}
 			if (frmmessage != null)
 				frmmessage.Close();
 		}
@@ -170,9 +180,9 @@ namespace FileManage
 		{
 			using (FrmFileQry frmqry = new FrmFileQry())
 			{
-				if (frmqry.ShowDialog() == DialogResult.OK)
+				if (frmqry.ShowDialog() == DialogResult.OK && Mytable != null)
 				{
-					Mytable.DefaultView.RowFilter = "FileName like '%" + frmqry.ls_where.Replace("'", "''") + "%'";
+					Mytable.DefaultView.RowFilter = "FileName like '%" + Regex.Replace(frmqry.ls_where.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "%'";
 					Mytable.DefaultView.Sort = "FileName";
 					SetIco();
 				}
@@ -187,10 +197,10 @@ namespace FileManage
 
 		private void Btn_Down_Click(object sender, System.EventArgs e)
 		{
-			if (MainList.Rows.Count > 0)
+			if (MainList.Rows.Count > 0 && !BackDown.IsBusy)
 			{
 				// The name is kept in a field because BackDown_DoWork and the completion handler
-				// read it later, on other threads.
+				// read it later, on other threads; delete and rename keep theirs in a local.
 				strFilename = MainList["FileName", MainList.CurrentRow.Index].Value.ToString();
 				FolderBrowserDialog frmsave = new FolderBrowserDialog();
 				if (frmsave.ShowDialog() == DialogResult.OK)
@@ -234,7 +244,9 @@ namespace FileManage
 			// A file counts as written only when Decompress returns a positive count. A null local
 			// path leaves cnt at 0, so the failure message is shown.
 			int cnt = 0;
-			if (bytefile != null)
+			if (e.Error != null)
+				BaseOp.Msg("下载失败");
+			else if (bytefile != null)
 			{
 				string localfile = GetLocalFilePath(strPath, strFilename);
 				if (localfile != null)
@@ -255,10 +267,10 @@ namespace FileManage
 		{
 			if (MainList.Rows.Count > 0)
 			{
-				strFilename = MainList["FileName", MainList.CurrentRow.Index].Value.ToString();
-				if (BaseOp.Msg("确定要删除【" + strFilename + "】吗？", 2) == DialogResult.Yes)
+				string strfile = MainList["FileName", MainList.CurrentRow.Index].Value.ToString();
+				if (BaseOp.Msg("确定要删除【" + strfile + "】吗？", 2) == DialogResult.Yes)
 				{
-					Bussiness.DelFile("FileManage", strFilename);
+					Bussiness.DelFile("FileManage", strfile);
 					// The grid row is removed only after the server call has returned.
 					MainList.Rows.RemoveAt(MainList.CurrentRow.Index);
 				}
@@ -269,12 +281,12 @@ namespace FileManage
 		{
 			if (MainList.Rows.Count > 0)
 			{
-				strFilename = MainList["FileName", MainList.CurrentRow.Index].Value.ToString();
-				using (FrmRename frmrename = new FrmRename(strFilename))
+				string strfile = MainList["FileName", MainList.CurrentRow.Index].Value.ToString();
+				using (FrmRename frmrename = new FrmRename(strfile))
 				{
 					if (frmrename.ShowDialog() == DialogResult.OK)
 					{
-						Bussiness.RenameFile("FileManage", strFilename, frmrename.NewFileName);
+						Bussiness.RenameFile("FileManage", strfile, frmrename.NewFileName);
 						// The cell takes the new name only after the server call has returned.
 						MainList["FileName", MainList.CurrentRow.Index].Value = frmrename.NewFileName;
 					}
@@ -300,8 +312,10 @@ namespace FileManage
 				// detected; the upload prompt appears only when the two digests differ.
 				string uploadname = FileHashName(localfile);
 				Process p = Process.Start(localfile);
-				// This blocks the UI thread until the program opened for the file exits.
-				p.WaitForExit();
+				// This blocks the UI thread until the program opened for the file exits. There is no
+				// process to wait for when the file was handed to a program already running.
+				if (p != null)
+					p.WaitForExit();
 				string currentname = FileHashName(localfile);
 				if (currentname != uploadname)
 				{
@@ -352,11 +366,12 @@ namespace FileManage
 
 		private void TxtSearch_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (e.KeyCode == Keys.Enter && TxtSearch.Text.Trim() != "")
+			if (e.KeyCode == Keys.Enter && TxtSearch.Text.Trim() != "" && Mytable != null)
 			{
 				// Single quotes are doubled so that a name like O'Neil becomes O''Neil and stays
-				// inside the RowFilter string literal.
-				Mytable.DefaultView.RowFilter = "filename like '%" + TxtSearch.Text.Replace("'", "''") + "%'";
+				// inside the RowFilter string literal; [, ], * and % are bracketed so that LIKE
+				// takes them as plain characters, as in a name like copy[1].
+				Mytable.DefaultView.RowFilter = "filename like '%" + Regex.Replace(TxtSearch.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "%'";
 				
 				SetIco();
 				TxtSearch.SelectAll();

@@ -74,12 +74,44 @@ public class FrmFileListTests : Ui
 		Assert.Equal(new[] { "ut_plan.txt", "ut_report.txt" }, Names());
 		Search("PORT");
 		Assert.Equal(new[] { "ut_report.txt" }, Names());
+
+		Put("FileManage", "ut_copy[1].txt", "");
+		Put("FileManage", "ut_copy1.txt", "");
+		Tool("btn_represh").PerformClick();
+		WaitFor(() => !Application.OpenForms.OfType<FrmMessage>().Any());
+		Search("copy[1]");
+		Assert.Equal(new[] { "ut_copy[1].txt" }, Names());
+	}
+
+	[Fact]
+	public void A_list_the_service_cannot_give_is_reported_and_the_wait_box_closes()
+	{
+		// The service fails: its folder FileManage is a file
+		string folder = Path.Combine(Server, "FileManage");
+		Directory.CreateDirectory(folder);
+		Directory.Move(folder, folder + ".away");
+		File.WriteAllText(folder, "");
+		try
+		{
+			Answer(box => Click(box, "OK"));
+			Open();
+			Answered();
+			Assert.StartsWith("资料列表读取失败！", Seen[0]);
+			Search("x");
+			Assert.Equal(0, list.MainList.Rows.Count);
+		}
+		finally
+		{
+			File.Delete(folder);
+			Directory.Move(folder + ".away", folder);
+		}
 	}
 
 	[Fact]
 	public void Download_writes_the_file_into_the_chosen_folder_and_asks_to_view_it()
 	{
 		Put("FileManage", "ut_down.txt", "downloaded");
+		string locked = Put("FileManage", "ut_locked.txt", "locked");
 		Open();
 		Select("ut_down.txt");
 		Answer(Folder(Temp), box => Click(box, "No"));
@@ -89,6 +121,28 @@ public class FrmFileListTests : Ui
 		Assert.Equal("文档下载成功，是否马上查看？", Seen[1]);
 		Assert.Equal("downloaded", File.ReadAllText(Path.Combine(Temp, "ut_down.txt")));
 		Assert.False(Application.OpenForms.OfType<FrmLoadingProgress>().Any());
+
+		// Asking to delete another row while a download runs leaves the download its own name
+		// (both questions are answered once the download's has been asked)
+		File.Delete(Path.Combine(Temp, "ut_down.txt"));
+		Answer(Folder(Temp));
+		Tool("Btn_Down").PerformClick();
+		Select("ut_locked.txt");
+		Answer(box => Click(box, "No"), box => Click(box, "No"));
+		Tool("Btn_Del").PerformClick();
+		Answered();
+		Assert.Equal("downloaded", File.ReadAllText(Path.Combine(Temp, "ut_down.txt")));
+		Assert.False(File.Exists(Path.Combine(Temp, "ut_locked.txt")));
+
+		// A file the service fails to give is reported, not the file fetched before
+		using (new FileStream(locked, FileMode.Open, FileAccess.Read, FileShare.None))
+		{
+			Answer(Folder(Temp), box => box.Close());
+			Tool("Btn_Down").PerformClick();
+			Answered();
+		}
+		Assert.Equal("下载失败", Seen.Last());
+		Assert.False(File.Exists(Path.Combine(Temp, "ut_locked.txt")));
 	}
 
 	[Fact]
