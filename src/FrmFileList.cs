@@ -307,6 +307,9 @@ namespace FileManage
 				if (localfile == null)
 					return;
 				byte[] bytefile = Bussiness.Compress("FileManage", strfile);
+				// The service gives null when the file has left it since the list was read.
+				if (bytefile == null)
+					return;
 				Bussiness.Decompress(bytefile, localfile);
 				// Hashing the file before and after the external editor runs is how an edit is
 				// detected; the upload prompt appears only when the two digests differ.

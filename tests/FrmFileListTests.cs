@@ -254,6 +254,11 @@ public class FrmFileListTests : Ui
 			DoubleClick();
 			Assert.Equal(2, Seen.Count);
 			Assert.Equal(script + "edited\n", File.ReadAllText(server));
+
+			// A file that has left the service since the list was read is not opened
+			File.Delete(server);
+			Tool("Btn_Open").PerformClick();
+			Assert.Equal(2, Seen.Count);
 		}
 		finally
 		{
