@@ -81,7 +81,7 @@ namespace FileManage
             this.Btn_SelectPath.TabIndex = 2;
             this.Btn_SelectPath.Text = "...";
             this.Btn_SelectPath.UseVisualStyleBackColor = false;
-            this.Btn_SelectPath.Click += new System.EventHandler(this.mybutton1_Click);
+            this.Btn_SelectPath.Click += new System.EventHandler(this.Btn_SelectPath_Click);
             // 
             // txt_path
             // 
@@ -129,7 +129,7 @@ namespace FileManage
             this.btn_close.TabIndex = 2;
             this.btn_close.Text = "关 闭";
             this.btn_close.UseVisualStyleBackColor = false;
-            this.btn_close.Click += new System.EventHandler(this.mybutton3_Click);
+            this.btn_close.Click += new System.EventHandler(this.btn_close_Click);
             // 
             // myloading
             // 

@@ -18,12 +18,12 @@ namespace FileManage
         bool Exist;
         long filesize;
  
-        private void mybutton3_Click(object sender, EventArgs e)
+        private void btn_close_Click(object sender, EventArgs e)
         {
             this.Close();
         }
 
-        private void mybutton1_Click(object sender, EventArgs e)
+        private void Btn_SelectPath_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.OpenFileDialog openfiledialog = new System.Windows.Forms.OpenFileDialog();
             openfiledialog.Multiselect = false;
