@@ -29,7 +29,7 @@ namespace FileManage
         private void InitializeComponent()
         {
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.Lbl_fielsize = new System.Windows.Forms.Label();
+            this.Lbl_filesize = new System.Windows.Forms.Label();
             this.Btn_SelectPath = new MyControls.MyButton();
             this.txt_path = new MyControls.MyTextBox();
             this.myLabel1 = new MyControls.MyLabel();
@@ -53,7 +53,7 @@ namespace FileManage
             // groupBox1
             // 
             this.groupBox1.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.groupBox1.Controls.Add(this.Lbl_fielsize);
+            this.groupBox1.Controls.Add(this.Lbl_filesize);
             this.groupBox1.Controls.Add(this.Btn_SelectPath);
             this.groupBox1.Controls.Add(this.txt_path);
             this.groupBox1.Controls.Add(this.myLabel1);
@@ -63,13 +63,13 @@ namespace FileManage
             this.groupBox1.TabIndex = 0;
             this.groupBox1.TabStop = false;
             // 
-            // Lbl_fielsize
+            // Lbl_filesize
             // 
-            this.Lbl_fielsize.AutoSize = true;
-            this.Lbl_fielsize.Location = new System.Drawing.Point(22, 71);
-            this.Lbl_fielsize.Name = "Lbl_fielsize";
-            this.Lbl_fielsize.Size = new System.Drawing.Size(0, 12);
-            this.Lbl_fielsize.TabIndex = 4;
+            this.Lbl_filesize.AutoSize = true;
+            this.Lbl_filesize.Location = new System.Drawing.Point(22, 71);
+            this.Lbl_filesize.Name = "Lbl_filesize";
+            this.Lbl_filesize.Size = new System.Drawing.Size(0, 12);
+            this.Lbl_filesize.TabIndex = 4;
             // 
             // Btn_SelectPath
             // 
@@ -189,7 +189,7 @@ namespace FileManage
         private MyControls.MyButton btn_close;
         private MyControls.MyLoading myloading;
         private MyControls.MyLabel lbl_show;
-        private System.Windows.Forms.Label Lbl_fielsize;
+        private System.Windows.Forms.Label Lbl_filesize;
         private System.ComponentModel.BackgroundWorker backwork = new System.ComponentModel.BackgroundWorker();
     }
 }

@@ -39,7 +39,7 @@ public class FrmUploadFileTests : Ui
 		File.WriteAllText(file, new string('x', 2100));
 		Choose(file);
 		Assert.Equal(file, Find<MyTextBox>(upload, "txt_path").Text);
-		Assert.Equal("文件大小：2KB", Find<Label>(upload, "Lbl_fielsize").Text);
+		Assert.Equal("文件大小：2KB", Find<Label>(upload, "Lbl_filesize").Text);
 
 		Answer(box => Click(box, "OK"));
 		Click(upload, "上 传");
