@@ -35,7 +35,7 @@ namespace FileManage
                 filesize = fileinfo.Length;
 
                 // The size is shown in whole KB, truncated; 1,500 bytes shows as 1KB.
-                Lbl_filesize.Text = "文件大小：" + Convert.ToInt64(fileinfo.Length / 1024).ToString() + "KB";
+                Lbl_filesize.Text = "文件大小：" + (fileinfo.Length / 1024).ToString() + "KB";
             }
         }
 
