@@ -313,14 +313,14 @@ namespace FileManage
 				Bussiness.Decompress(bytefile, localfile);
 				// Hashing the file before and after the external editor runs is how an edit is
 				// detected; the upload prompt appears only when the two digests differ.
-				string uploadname = FileHashName(localfile);
+				string oldhash = GetFileHash(localfile);
 				Process p = Process.Start(localfile);
 				// This blocks the UI thread until the program opened for the file exits. There is no
 				// process to wait for when the file was handed to a program already running.
 				if (p != null)
 					p.WaitForExit();
-				string currentname = FileHashName(localfile);
-				if (currentname != uploadname)
+				string newhash = GetFileHash(localfile);
+				if (newhash != oldhash)
 				{
 					if (BaseOp.Msg(strfile + "已修改，是否上传？", 2) == DialogResult.Yes)
 					{
@@ -344,15 +344,13 @@ namespace FileManage
 		/// Returns the MD5 digest of the file as hyphen-separated hex, such as "9E-10-...". It is
 		/// used only to compare two states of the same file.
 		/// </summary>
-		private string FileHashName(string MyFile)
+		private string GetFileHash(string MyFile)
 		{
-			string HashName = "System.Security.Cryptography.MD5CryptoServiceProvider";
-			using (HashAlgorithm Hash = System.Security.Cryptography.HashAlgorithm.Create(HashName))
+			using (HashAlgorithm Hash = new MD5CryptoServiceProvider())
 			{
 				using (Stream Fstream = new FileStream(MyFile, FileMode.Open))
 				{
-					byte[] HashData = Hash.ComputeHash(Fstream);
-					return BitConverter.ToString(HashData);
+					return BitConverter.ToString(Hash.ComputeHash(Fstream));
 				}
 			}
 		}
