@@ -85,7 +85,7 @@ namespace FileManage
 		BaseClient.FrmLoadingProgress frmloading;
 		string strPath = "", strFilename = "";
 		byte[] bytefile;
-		BaseClient.CallFileManageService Bussiness = new BaseClient.CallFileManageService();
+		BaseClient.CallFileManageService Business = new BaseClient.CallFileManageService();
 		private void FrmFileList_Load(object sender, System.EventArgs e)
 		{
 			this.MainList.SetCol();
@@ -109,7 +109,7 @@ namespace FileManage
 		{
 			// This runs on a worker thread. The table is only handed to the grid in
 			// RunWorkerCompleted, back on the UI thread.
-			Mytable = Bussiness.GetFiles("FileManage");
+			Mytable = Business.GetFiles("FileManage");
 		}
 
 		private void mywork_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -215,7 +215,7 @@ namespace FileManage
 
 		private void BackDown_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
-			bytefile = Bussiness.Compress("FileManage", strFilename);
+			bytefile = Business.Compress("FileManage", strFilename);
 		}
 
 		/// <summary>
@@ -250,7 +250,7 @@ namespace FileManage
 			{
 				string localfile = GetLocalFilePath(strPath, strFilename);
 				if (localfile != null)
-					cnt = Bussiness.Decompress(bytefile, localfile);
+					cnt = Business.Decompress(bytefile, localfile);
 				if (cnt > 0)
 				{
 					if (BaseOp.Msg("文档下载成功，是否马上查看？", 2) == DialogResult.Yes)
@@ -270,7 +270,7 @@ namespace FileManage
 				string strfile = MainList["FileName", MainList.CurrentRow.Index].Value.ToString();
 				if (BaseOp.Msg("确定要删除【" + strfile + "】吗？", 2) == DialogResult.Yes)
 				{
-					Bussiness.DelFile("FileManage", strfile);
+					Business.DelFile("FileManage", strfile);
 					// The grid row is removed only after the server call has returned.
 					MainList.Rows.RemoveAt(MainList.CurrentRow.Index);
 				}
@@ -286,7 +286,7 @@ namespace FileManage
 				{
 					if (frmrename.ShowDialog() == DialogResult.OK)
 					{
-						Bussiness.RenameFile("FileManage", strfile, frmrename.NewFileName);
+						Business.RenameFile("FileManage", strfile, frmrename.NewFileName);
 						// The cell takes the new name only after the server call has returned.
 						MainList["FileName", MainList.CurrentRow.Index].Value = frmrename.NewFileName;
 					}
@@ -306,11 +306,11 @@ namespace FileManage
 				string localfile = GetLocalFilePath(@"C:\QUATAVIA", strfile);
 				if (localfile == null)
 					return;
-				byte[] bytefile = Bussiness.Compress("FileManage", strfile);
+				byte[] bytefile = Business.Compress("FileManage", strfile);
 				// The service gives null when the file has left it since the list was read.
 				if (bytefile == null)
 					return;
-				Bussiness.Decompress(bytefile, localfile);
+				Business.Decompress(bytefile, localfile);
 				// Hashing the file before and after the external editor runs is how an edit is
 				// detected; the upload prompt appears only when the two digests differ.
 				string oldhash = GetFileHash(localfile);
@@ -325,8 +325,8 @@ namespace FileManage
 					if (BaseOp.Msg(strfile + "已修改，是否上传？", 2) == DialogResult.Yes)
 					{
 						//上传
-						byte[] newBytes = Bussiness.Compress(localfile);
-						Bussiness.Decompress(newBytes, "FileManage", strfile);
+						byte[] newBytes = Business.Compress(localfile);
+						Business.Decompress(newBytes, "FileManage", strfile);
 					}
 				}
 			}
