@@ -182,7 +182,7 @@ namespace FileManage
 			{
 				if (frmqry.ShowDialog() == DialogResult.OK && Mytable != null)
 				{
-					Mytable.DefaultView.RowFilter = "FileName like '%" + Regex.Replace(frmqry.ls_where.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "%'";
+					Mytable.DefaultView.RowFilter = "FileName like '%" + LikeText(frmqry.ls_where) + "%'";
 					Mytable.DefaultView.Sort = "FileName";
 					SetIco();
 				}
@@ -365,14 +365,20 @@ namespace FileManage
 			this.Close();
 		}
 
+		/// <summary>
+		/// Makes text plain inside a RowFilter LIKE literal: single quotes are doubled, so O'Neil
+		/// becomes O''Neil, and [, ], * and % are bracketed, as in a name like copy[1].
+		/// </summary>
+		private static string LikeText(string text)
+		{
+			return Regex.Replace(text.Replace("'", "''"), @"[\[\]*%]", "[$0]");
+		}
+
 		private void TxtSearch_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Enter && TxtSearch.Text.Trim() != "" && Mytable != null)
 			{
-				// Single quotes are doubled so that a name like O'Neil becomes O''Neil and stays
-				// inside the RowFilter string literal; [, ], * and % are bracketed so that LIKE
-				// takes them as plain characters, as in a name like copy[1].
-				Mytable.DefaultView.RowFilter = "filename like '%" + Regex.Replace(TxtSearch.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "%'";
+				Mytable.DefaultView.RowFilter = "filename like '%" + LikeText(TxtSearch.Text) + "%'";
 				
 				SetIco();
 				TxtSearch.SelectAll();
