@@ -30,9 +30,7 @@ namespace FileManage
             if (openfiledialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 txt_path.Text = openfiledialog.FileName;
-                strFilename = Path.GetFileName(txt_path.Text);
                 FileInfo fileinfo = new System.IO.FileInfo(txt_path.Text);
-                filesize = fileinfo.Length;
 
                 // The size is shown in whole KB, truncated; 1,500 bytes shows as 1KB.
                 Lbl_filesize.Text = "文件大小：" + (fileinfo.Length / 1024).ToString() + "KB";
